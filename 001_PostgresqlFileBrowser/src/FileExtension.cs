@@ -4,7 +4,6 @@ namespace Postgresql.FileBrowser
     using System.Windows.Forms;
     using System.Text;
     using System.IO;
-    using Postgresql.FileBrowser.Common;
     public static class FileExtension
     {
         public static string MD5(string FullPath)
