@@ -9,7 +9,7 @@ namespace Postgresql.FileBrowser
     {
         readonly IniData _data;
         const string configurePath = @"Postgresql.FileBrowser.ini";
-        const string GetDownloadedFileDirDefault = @"tmp";
+        const string DownloadedFileDirDefault = @"tmp";
         public Configuration()
         {
             // The path is relative, so it resolves against the working directory rather than the
@@ -48,7 +48,7 @@ namespace Postgresql.FileBrowser
             string folderName = _data["storage"]["downloaded_files_dir"];
             // A missing key falls back to tmp under the working directory.
             if (folderName == null)
-                folderName = GetDownloadedFileDirDefault;
+                folderName = DownloadedFileDirDefault;
 
             Directory.CreateDirectory(folderName);
             return Path.GetFullPath(folderName);
